@@ -119,6 +119,7 @@ namespace App
 		private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4128), string.Concat(StringTable.Get(6536),(object)e.CloseReason));
+			Finish();
 		}
 
 		private void exitButton_Click(object sender, System.EventArgs e)
