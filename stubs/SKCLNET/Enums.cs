@@ -1,4 +1,4 @@
-// Stand-in for the licensing library, written from the program's calls (see spec/LFILE.md).
+// Stand-in for the licensing library, written from the program's calls.
 // Only the enum values the program uses exist.
 
 namespace SKCLNET
