@@ -12,9 +12,14 @@ namespace App.Tests
 	/// <summary>
 	/// The main window's jobs, on MainForm as Program.Main builds it.
 	/// </summary>
-	public class MainFormTests
+	public class MainFormTests : IDisposable
 	{
 		private readonly string folder = Ui.TempFolder();
+
+		public void Dispose()
+		{
+			Directory.Delete(folder, true);
+		}
 
 		/// <summary>
 		/// Opens the window on one program whose licence folder does not exist (an existing one
