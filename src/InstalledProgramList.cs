@@ -6,7 +6,8 @@ namespace App
 {
 	/// <summary>
 	/// The installed programs: the subkeys of the registry's uninstall key that have a
-	/// DisplayName, in key name order. A missing value reads as "".
+	/// DisplayName and an InstallLocation (each tab lists the files of that folder), in key name
+	/// order. A missing value reads as "".
 	/// </summary>
 	public sealed class InstalledProgramList
 	{
@@ -27,7 +28,7 @@ namespace App
 				{
 					using (RegistryKey key=uninstall.OpenSubKey(name))
 					{
-						if (key == null || Read(key,"DisplayName").Length == 0) continue;
+						if (key == null || Read(key,"DisplayName").Length == 0 || Read(key,"InstallLocation").Length == 0) continue;
 
 						Dictionary<string,string> entry=new Dictionary<string,string>();
 						foreach (string valueName in new[] { "DisplayName", "Publisher", "DisplayVersion", "InstallLocation", "UninstallString" })

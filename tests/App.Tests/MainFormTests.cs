@@ -56,7 +56,7 @@ namespace App.Tests
 		[Fact]
 		public void WindowShowsATabPerInstalledProgram()
 		{
-			Ui.Programs(new[] { "one", "First", Path.Combine(folder, "none"), "" }, new[] { "two", "Second", Path.Combine(folder, "none"), "" });
+			Ui.Programs(new[] { "one", "First", Path.Combine(folder, "none"), "" }, new[] { "three", "Third", "", "" }, new[] { "two", "Second", Path.Combine(folder, "none"), "" });
 			var dialogs = new System.Collections.Generic.List<Form>();
 			MainForm form = Ui.Open(out dialogs);
 
