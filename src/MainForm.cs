@@ -107,6 +107,11 @@ namespace App
 				// the first OnTabChanged adds any rows.
 				ApplyGridFonts();
 
+				// A tab chosen by the keyboard or in code fires no Click, so the tab is loaded on
+				// SelectedIndexChanged. It is wired only here: Mono raises it when CreateTabs adds
+				// the first tab, which would fill the grid before ApplyGridFonts.
+				tabControl.SelectedIndexChanged += new System.EventHandler(this.OnTabChanged);
+
 				// force initial tab selection event
 				if (tabControl.SelectedIndex == 0)
 					{
@@ -136,6 +141,7 @@ namespace App
 				{
 				ExportReport(dialog.SelectedPath);
 				}
+			dialog.Dispose();
 		}
 
 		private void profileButton_Click(object sender, System.EventArgs e)
@@ -186,6 +192,7 @@ namespace App
 						dir.SourcePath=parent;
 						dir.BackupPath=MessageText.DataPath;
 						DialogResult result=dir.ShowDialog();
+						dir.Dispose();
 						}
 					catch (LoaderException ex)
 						{
@@ -330,6 +337,8 @@ namespace App
 			oldestIndex=ConstantTable.GetInt(4560);
 			latestIndex=ConstantTable.GetInt(4564);
 			selectedIndex=ConstantTable.GetInt(4568);
+			if (boundaryFile != null) boundaryFile.Dispose();
+			boundaryFile=null;
 
 			if (dirinfo.Exists ==true)		// check if directory exists
 				{
@@ -337,10 +346,11 @@ namespace App
 
 				fileCount=fileinfo.Length;
 
-				// The arrays are only replaced when files are found. The fileCount == 0 branch
-				// below is the only place old ProtectedFile instances are disposed.
+				// The arrays are only replaced when files are found, and the old ProtectedFile
+				// instances are disposed first, here or in the fileCount == 0 branch below.
 				if (fileCount > ConstantTable.GetInt(4572))
 					{
+					if (files != null) foreach (ProtectedFile old in files) if (old != null) old.Dispose();
 					fileNames = new string[fileCount];
 					files = new ProtectedFile[fileCount];
 					fileStates = new bool[fileCount];
@@ -386,8 +396,8 @@ namespace App
 							}
 						}
 
-					// boundaryFile is only rebuilt in this branch. Otherwise it keeps whatever a
-					// previous tab assigned.
+					// boundaryFile is only rebuilt in this branch. Otherwise it stays null: the
+					// previous tab's one was disposed with the counters above.
 					if (oldestIndex < ConstantTable.GetInt(4600))
 						{
 						string boundarydtm=programList.GetUninstallString(activeTab);
@@ -612,7 +622,10 @@ namespace App
 				searcher = new ManagementObjectSearcher(StringTable.Get(8087));
 				// Every reported device overwrites desc and exepath, so with several devices the
 				// last one decides. isPal and rasterLines change only when a description matches.
-				foreach (ManagementObject videoDevice in searcher.Get())
+				// The searcher and its results are disposed when the search ends or fails.
+				using (searcher)
+				using (ManagementObjectCollection devices = searcher.Get())
+				foreach (ManagementObject videoDevice in devices)
 					{
 					desc = videoDevice[StringTable.Get(8146)].ToString();
 					exepath = StringTable.Get(8171);
@@ -643,8 +656,8 @@ namespace App
 		}
 
 		/// <summary>
-		/// Only the designer container is disposed here. The ProtectedFile instances are released
-		/// in PopulateFileList or stopped in Finish.
+		/// The designer container and the ProtectedFile instances are disposed here. They are
+		/// also released in PopulateFileList or stopped in Finish.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -654,6 +667,8 @@ namespace App
 				{
 					components.Dispose();
 				}
+				if (files != null) foreach (ProtectedFile f in files) if (f != null) f.Dispose();
+				if (boundaryFile != null) boundaryFile.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -802,7 +817,6 @@ namespace App
 			this.tabControl.SelectedIndex = ConstantTable.GetInt(5420);
 			this.tabControl.Size = new System.Drawing.Size(ConstantTable.GetInt(5424), ConstantTable.GetInt(5428));
 			this.tabControl.TabIndex = ConstantTable.GetInt(5432);
-			this.tabControl.Click += new System.EventHandler(this.OnTabChanged);
 			// 
 			// imageGroupBox
 			// 

@@ -66,6 +66,10 @@ namespace App.Tests
 			Assert.Equal(0, Ui.Get<DataGridView>(form, "fileGrid").Rows.Count);
 			Assert.False(Ui.Get<Button>(form, "exportButton").Enabled);
 			Assert.Contains("ProductSelect\tFirstone", Ui.LastLogLine());
+
+			// A tab chosen without a click, by the keyboard or in code, loads that tab too.
+			tabs.SelectedIndex = 1;
+			Assert.Contains("ProductSelect\tSecondtwo", Ui.LastLogLine());
 			form.Dispose();
 		}
 
