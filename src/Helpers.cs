@@ -1,189 +1,16 @@
-// The one-call helpers that the first-commit files call: each wraps a single property set or call on a
-// Form or Control, a single BCL call, or a single LFile member.
+// The one-call helpers that MainForm and ProtectedFile call: each wraps a single image, a single BCL
+// call, or a single LFile member.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Reflection;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using SKCLNET;
 
 namespace App
 {
-  // Form and control members (PageEditorForm's designer code)
-
-  internal static class SingletonHolder039
-  {
-    internal static void Invoke (Form form) { form.SuspendLayout (); }
-  }
-
-  internal static class InstanceHolder031
-  {
-    internal static void Invoke (Form form, bool performLayout) { form.ResumeLayout (performLayout); }
-  }
-
-  internal static class SingletonHolder126
-  {
-    internal static void Apply (Control control, AnchorStyles anchor) { control.Anchor = anchor; }
-  }
-
-  internal static class InstanceHolder033
-  {
-    internal static void Apply (Control control, Font font) { control.Font = font; }
-  }
-
-  internal static class SingletonHolder027
-  {
-    internal static Font Invoke (string family, float size, FontStyle style, GraphicsUnit unit, byte charSet) { return new Font (family, size, style, unit, charSet); }
-  }
-
-  internal static class SingletonHolder078
-  {
-    internal static void Apply (Control control, Point location) { control.Location = location; }
-  }
-
-  internal static class InstanceHolder002
-  {
-    internal static void Apply (Control control, string name) { control.Name = name; }
-    internal static void Invoke (Form form, string name) { form.Name = name; }
-  }
-
-  internal static class SingletonHolder053
-  {
-    internal static void Apply (Control control, Size size) { control.Size = size; }
-  }
-
-  internal static class SingletonHolder137
-  {
-    internal static void Apply (Control control, int tabIndex) { control.TabIndex = tabIndex; }
-  }
-
-  internal static class TextProxy
-  {
-    internal static void Apply (Control control, string text) { control.Text = text; }
-  }
-
-  internal static class Holder82
-  {
-    internal static void Apply (RichTextBox box, string text) { box.Text = text; }
-  }
-
-  internal static class InstanceHolder089
-  {
-    internal static void Apply (ButtonBase button, bool value) { button.UseVisualStyleBackColor = value; }
-  }
-
-  internal static class InstanceHolder123
-  {
-    internal static void Apply (Control control, EventHandler handler) { control.Click += handler; }
-  }
-
-  internal static class InstanceHolder108
-  {
-    internal static void Apply (Control control, Color color) { control.BackColor = color; }
-  }
-
-  internal static class InstanceHolder042
-  {
-    internal static void Apply (TextBoxBase box, bool value) { box.ReadOnly = value; }
-  }
-
-  internal static class SingletonHolder015
-  {
-    internal static void Apply (TextBoxBase box, BorderStyle style) { box.BorderStyle = style; }
-  }
-
-  internal static class SingletonHolder004
-  {
-    internal static void Apply (Control control, bool value) { control.Enabled = value; }
-  }
-
-  internal static class SingletonHolder017
-  {
-    internal static void Invoke (Form form, SizeF dimensions) { form.AutoScaleDimensions = dimensions; }
-  }
-
-  internal static class SingletonHolder031
-  {
-    internal static void Invoke (Form form, AutoScaleMode mode) { form.AutoScaleMode = mode; }
-  }
-
-  internal static class SingletonHolder110
-  {
-    internal static void Invoke (Form form, Size size) { form.ClientSize = size; }
-  }
-
-  internal static class InstanceHolder047
-  {
-    internal static Control.ControlCollection Invoke (Form form) { return form.Controls; }
-  }
-
-  internal static class ControlAddProxy
-  {
-    internal static void Apply (Control.ControlCollection controls, Control control) { controls.Add (control); }
-  }
-
-  // The designer puts this bool between Font and Name; MinimizeBox was chosen (over MaximizeBox).
-  internal static class InstanceHolder110
-  {
-    internal static void Invoke (Form form, bool value) { form.MinimizeBox = value; }
-  }
-
-  // The designer puts this bool between Name and StartPosition; ShowInTaskbar was chosen (over ShowIcon).
-  internal static class Holder29
-  {
-    internal static void Invoke (Form form, bool value) { form.ShowInTaskbar = value; }
-  }
-
-  internal static class SingletonHolder025
-  {
-    internal static void Invoke (Form form, FormStartPosition position) { form.StartPosition = position; }
-  }
-
-  internal static class InstanceHolder044
-  {
-    internal static void Invoke (Form form, EventHandler handler) { form.Load += handler; }
-  }
-
-  internal static class SingletonHolder010
-  {
-    internal static void Invoke (Form form) { form.Close (); }
-  }
-
-  internal static class InstanceHolder023
-  {
-    internal static void Apply (IContainer container) { container.Dispose (); }
-  }
-
-  // Stands for base.Dispose(disposing) of a Form subclass. Form.Dispose() would re-enter the override
-  // and recurse, and a reflection Invoke dispatches virtually too, so a non-virtual IL call to
-  // Form.Dispose(bool) is made instead: it runs the base disposal once and never re-enters the override.
-  internal static class InstanceHolder136
-  {
-    static readonly Action<Form, bool> baseDispose = CreateBaseDispose ();
-
-    internal static void Invoke (Form form, bool disposing) { baseDispose (form, disposing); }
-
-    static Action<Form, bool> CreateBaseDispose ()
-    {
-      MethodInfo method = typeof (Form).GetMethod ("Dispose", BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof (bool) }, null);
-      var dynamicMethod = new DynamicMethod ("FormDispose", null, new Type[] { typeof (Form), typeof (bool) }, typeof (InstanceHolder136).Module, true);
-      ILGenerator il = dynamicMethod.GetILGenerator ();
-      il.Emit (OpCodes.Ldarg_0);
-      il.Emit (OpCodes.Ldarg_1);
-      il.Emit (OpCodes.Call, method);
-      il.Emit (OpCodes.Ret);
-      return (Action<Form, bool>) dynamicMethod.CreateDelegate (typeof (Action<Form, bool>));
-    }
-  }
-
-  internal static class InstanceHolder113
-  {
-    internal static DialogResult Invoke (string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show (text, caption, buttons, icon); }
-  }
+  // Application
 
   internal static class AppTerminator
   {
@@ -375,11 +202,6 @@ namespace App
   internal static class Holder48
   {
     internal static bool Invoke (Dictionary<string, int> table, string key, ref int index) { return table.TryGetValue (key, out index); }
-  }
-
-  internal static class InstanceHolder043
-  {
-    internal static string Apply (Exception ex) { return ex.Message; }
   }
 
   // LFile members

@@ -38,14 +38,14 @@ namespace App
             {
                 // The container exists only when designer components were added, so a null check
                 // is needed.
-                if (!(this.components == null))
+                if (this.components != null)
                 {
-                    InstanceHolder023.Apply(this.components);
+                    this.components.Dispose();
                 }
             }
 
             // Runs whether or not disposing is true.
-            InstanceHolder136.Invoke(this, disposing);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
@@ -54,56 +54,56 @@ namespace App
             this.okButton = new global::System.Windows.Forms.Button();
             this.titleTextBox = new global::System.Windows.Forms.RichTextBox();
             this.bodyTextBox = new global::System.Windows.Forms.RichTextBox();
-            SingletonHolder039.Invoke(this);
-            SingletonHolder126.Apply(this.cancelButton, ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(508)));
-            InstanceHolder033.Apply(this.cancelButton, SingletonHolder027.Invoke(StringTable.GetString(885), ConstantTable.GetFloat(512), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(516)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(520)), ((byte)ConstantTable.GetInt(524))));
-            SingletonHolder078.Apply(this.cancelButton, new global::System.Drawing.Point(ConstantTable.GetInt(528), ConstantTable.GetInt(532)));
-            InstanceHolder002.Apply(this.cancelButton, StringTable.GetString(896));
-            SingletonHolder053.Apply(this.cancelButton, new global::System.Drawing.Size(ConstantTable.GetInt(536), ConstantTable.GetInt(540)));
-            SingletonHolder137.Apply(this.cancelButton, ConstantTable.GetInt(544));
-            TextProxy.Apply(this.cancelButton, StringTable.GetString(917));
-            InstanceHolder089.Apply(this.cancelButton, ConstantTable.GetInt(548) != 0);
-            InstanceHolder123.Apply(this.cancelButton, new global::System.EventHandler(this.cancelButton_Click));
-            SingletonHolder126.Apply(this.okButton, ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(552)));
-            InstanceHolder033.Apply(this.okButton, SingletonHolder027.Invoke(StringTable.GetString(885), ConstantTable.GetFloat(556), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(560)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(564)), ((byte)ConstantTable.GetInt(568))));
-            SingletonHolder078.Apply(this.okButton, new global::System.Drawing.Point(ConstantTable.GetInt(572), ConstantTable.GetInt(576)));
-            InstanceHolder002.Apply(this.okButton, StringTable.GetString(934));
-            SingletonHolder053.Apply(this.okButton, new global::System.Drawing.Size(ConstantTable.GetInt(580), ConstantTable.GetInt(584)));
-            SingletonHolder137.Apply(this.okButton, ConstantTable.GetInt(588));
-            TextProxy.Apply(this.okButton, StringTable.GetString(953));
-            InstanceHolder089.Apply(this.okButton, ConstantTable.GetInt(592) != 0);
-            InstanceHolder123.Apply(this.okButton, new global::System.EventHandler(this.okButton_Click));
-            SingletonHolder126.Apply(this.titleTextBox, ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(596)));
-            InstanceHolder108.Apply(this.titleTextBox, InstanceHolder126.Invoke());
-            SingletonHolder078.Apply(this.titleTextBox, new global::System.Drawing.Point(ConstantTable.GetInt(600), ConstantTable.GetInt(604)));
-            InstanceHolder002.Apply(this.titleTextBox, StringTable.GetString(968));
-            InstanceHolder042.Apply(this.titleTextBox, ConstantTable.GetInt(608) != 0);
-            SingletonHolder053.Apply(this.titleTextBox, new global::System.Drawing.Size(ConstantTable.GetInt(612), ConstantTable.GetInt(616)));
-            SingletonHolder137.Apply(this.titleTextBox, ConstantTable.GetInt(620));
-            TextProxy.Apply(this.titleTextBox, "");
-            SingletonHolder126.Apply(this.bodyTextBox, ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(624)));
-            SingletonHolder015.Apply(this.bodyTextBox, ((global::System.Windows.Forms.BorderStyle)ConstantTable.GetInt(628)));
-            SingletonHolder078.Apply(this.bodyTextBox, new global::System.Drawing.Point(ConstantTable.GetInt(632), ConstantTable.GetInt(636)));
-            InstanceHolder002.Apply(this.bodyTextBox, StringTable.GetString(991));
-            InstanceHolder042.Apply(this.bodyTextBox, ConstantTable.GetInt(640) != 0);
-            SingletonHolder053.Apply(this.bodyTextBox, new global::System.Drawing.Size(ConstantTable.GetInt(644), ConstantTable.GetInt(648)));
-            SingletonHolder137.Apply(this.bodyTextBox, ConstantTable.GetInt(652));
-            TextProxy.Apply(this.bodyTextBox, "");
-            SingletonHolder017.Invoke(this, new global::System.Drawing.SizeF(ConstantTable.GetFloat(656), ConstantTable.GetFloat(660)));
-            SingletonHolder031.Invoke(this, ((global::System.Windows.Forms.AutoScaleMode)ConstantTable.GetInt(664)));
-            SingletonHolder110.Invoke(this, new global::System.Drawing.Size(ConstantTable.GetInt(668), ConstantTable.GetInt(672)));
-            ControlAddProxy.Apply(InstanceHolder047.Invoke(this), this.bodyTextBox);
-            ControlAddProxy.Apply(InstanceHolder047.Invoke(this), this.titleTextBox);
-            ControlAddProxy.Apply(InstanceHolder047.Invoke(this), this.okButton);
-            ControlAddProxy.Apply(InstanceHolder047.Invoke(this), this.cancelButton);
-            InstanceHolder033.Apply(this, SingletonHolder027.Invoke(StringTable.GetString(885), ConstantTable.GetFloat(676), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(680)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(684)), ((byte)ConstantTable.GetInt(688))));
-            InstanceHolder110.Invoke(this, ConstantTable.GetInt(692) != 0);
-            InstanceHolder002.Invoke(this, StringTable.GetString(1026));
-            Holder29.Invoke(this, ConstantTable.GetInt(696) != 0);
-            SingletonHolder025.Invoke(this, ((global::System.Windows.Forms.FormStartPosition)ConstantTable.GetInt(700)));
-            TextProxy.Apply(this, StringTable.GetString(1057));
-            InstanceHolder044.Invoke(this, new global::System.EventHandler(this.PageEditorForm_Load));
-            InstanceHolder031.Invoke(this, ConstantTable.GetInt(704) != 0);
+            this.SuspendLayout();
+            this.cancelButton.Anchor = ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(508));
+            this.cancelButton.Font = new global::System.Drawing.Font(StringTable.GetString(885), ConstantTable.GetFloat(512), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(516)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(520)), ((byte)ConstantTable.GetInt(524)));
+            this.cancelButton.Location = new global::System.Drawing.Point(ConstantTable.GetInt(528), ConstantTable.GetInt(532));
+            this.cancelButton.Name = StringTable.GetString(896);
+            this.cancelButton.Size = new global::System.Drawing.Size(ConstantTable.GetInt(536), ConstantTable.GetInt(540));
+            this.cancelButton.TabIndex = ConstantTable.GetInt(544);
+            this.cancelButton.Text = StringTable.GetString(917);
+            this.cancelButton.UseVisualStyleBackColor = ConstantTable.GetInt(548) != 0;
+            this.cancelButton.Click += new global::System.EventHandler(this.cancelButton_Click);
+            this.okButton.Anchor = ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(552));
+            this.okButton.Font = new global::System.Drawing.Font(StringTable.GetString(885), ConstantTable.GetFloat(556), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(560)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(564)), ((byte)ConstantTable.GetInt(568)));
+            this.okButton.Location = new global::System.Drawing.Point(ConstantTable.GetInt(572), ConstantTable.GetInt(576));
+            this.okButton.Name = StringTable.GetString(934);
+            this.okButton.Size = new global::System.Drawing.Size(ConstantTable.GetInt(580), ConstantTable.GetInt(584));
+            this.okButton.TabIndex = ConstantTable.GetInt(588);
+            this.okButton.Text = StringTable.GetString(953);
+            this.okButton.UseVisualStyleBackColor = ConstantTable.GetInt(592) != 0;
+            this.okButton.Click += new global::System.EventHandler(this.okButton_Click);
+            this.titleTextBox.Anchor = ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(596));
+            this.titleTextBox.BackColor = global::System.Drawing.SystemColors.Window;
+            this.titleTextBox.Location = new global::System.Drawing.Point(ConstantTable.GetInt(600), ConstantTable.GetInt(604));
+            this.titleTextBox.Name = StringTable.GetString(968);
+            this.titleTextBox.ReadOnly = ConstantTable.GetInt(608) != 0;
+            this.titleTextBox.Size = new global::System.Drawing.Size(ConstantTable.GetInt(612), ConstantTable.GetInt(616));
+            this.titleTextBox.TabIndex = ConstantTable.GetInt(620);
+            this.titleTextBox.Text = "";
+            this.bodyTextBox.Anchor = ((global::System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(624));
+            this.bodyTextBox.BorderStyle = ((global::System.Windows.Forms.BorderStyle)ConstantTable.GetInt(628));
+            this.bodyTextBox.Location = new global::System.Drawing.Point(ConstantTable.GetInt(632), ConstantTable.GetInt(636));
+            this.bodyTextBox.Name = StringTable.GetString(991);
+            this.bodyTextBox.ReadOnly = ConstantTable.GetInt(640) != 0;
+            this.bodyTextBox.Size = new global::System.Drawing.Size(ConstantTable.GetInt(644), ConstantTable.GetInt(648));
+            this.bodyTextBox.TabIndex = ConstantTable.GetInt(652);
+            this.bodyTextBox.Text = "";
+            this.AutoScaleDimensions = new global::System.Drawing.SizeF(ConstantTable.GetFloat(656), ConstantTable.GetFloat(660));
+            this.AutoScaleMode = ((global::System.Windows.Forms.AutoScaleMode)ConstantTable.GetInt(664));
+            this.ClientSize = new global::System.Drawing.Size(ConstantTable.GetInt(668), ConstantTable.GetInt(672));
+            this.Controls.Add(this.bodyTextBox);
+            this.Controls.Add(this.titleTextBox);
+            this.Controls.Add(this.okButton);
+            this.Controls.Add(this.cancelButton);
+            this.Font = new global::System.Drawing.Font(StringTable.GetString(885), ConstantTable.GetFloat(676), ((global::System.Drawing.FontStyle)ConstantTable.GetInt(680)), ((global::System.Drawing.GraphicsUnit)ConstantTable.GetInt(684)), ((byte)ConstantTable.GetInt(688)));
+            this.MinimizeBox = ConstantTable.GetInt(692) != 0;
+            this.Name = StringTable.GetString(1026);
+            this.ShowInTaskbar = ConstantTable.GetInt(696) != 0;
+            this.StartPosition = ((global::System.Windows.Forms.FormStartPosition)ConstantTable.GetInt(700));
+            this.Text = StringTable.GetString(1057);
+            this.Load += new global::System.EventHandler(this.PageEditorForm_Load);
+            this.ResumeLayout(ConstantTable.GetInt(704) != 0);
         }
 
         /// <summary>
@@ -115,28 +115,28 @@ namespace App
             this.isActive = ConstantTable.GetInt(708) != 0;
             // Translates the form's own controls first, so the caption and page text set below are
             // not passed through this translation.
-            MessageText.Translate((global::System.Windows.Forms.Control)this);
+            MessageText.Translate(this);
             try
             {
                 // If building the caption throws, the two text boxes are never filled, because the
                 // catch skips the remaining assignments.
-                TextProxy.Apply(this, InstanceHolder102.Invoke(MessageText.Translate(StringTable.GetString(1086)), StringTable.GetString(1111), this.pageName));
-                Holder82.Apply(this.titleTextBox, this.titleText);
-                Holder82.Apply(this.bodyTextBox, this.bodyText);
+                this.Text = string.Concat(MessageText.Translate(StringTable.GetString(1086)), StringTable.GetString(1111), this.pageName);
+                this.titleTextBox.Text = this.titleText;
+                this.bodyTextBox.Text = this.bodyText;
             }
             catch (global::System.Exception ex)
             {
                 // On any failure, only the confirm button's state changes; cancel still works, and
                 // the error text includes the exception.
-                SingletonHolder004.Apply(this.okButton, ConstantTable.GetInt(712) != 0);
-                InstanceHolder113.Invoke(InstanceHolder102.Invoke(MessageText.Translate(StringTable.GetString(1116)), StringTable.GetString(1157), InstanceHolder043.Apply(ex)), MessageText.Translate(StringTable.GetString(1160)), ((global::System.Windows.Forms.MessageBoxButtons)ConstantTable.GetInt(716)), ((global::System.Windows.Forms.MessageBoxIcon)ConstantTable.GetInt(720)));
+                this.okButton.Enabled = ConstantTable.GetInt(712) != 0;
+                global::System.Windows.Forms.MessageBox.Show(string.Concat(MessageText.Translate(StringTable.GetString(1116)), StringTable.GetString(1157), ex.Message), MessageText.Translate(StringTable.GetString(1160)), ((global::System.Windows.Forms.MessageBoxButtons)ConstantTable.GetInt(716)), ((global::System.Windows.Forms.MessageBoxIcon)ConstantTable.GetInt(720)));
             }
         }
 
         private void okButton_Click(object sender, EventArgs e)
         {
             this.isActive = ConstantTable.GetInt(724) != 0;
-            SingletonHolder010.Invoke(this);
+            this.Close();
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace App
         private void cancelButton_Click(object sender, EventArgs e)
         {
             this.isActive = ConstantTable.GetInt(728) != 0;
-            SingletonHolder010.Invoke(this);
+            this.Close();
         }
     }
 }
