@@ -1,8 +1,6 @@
-// The one-call helpers that MainForm and ProtectedFile call: each wraps a single image, a single BCL
-// call, or a single LFile member.
+// The one-call helpers that ProtectedFile calls: each wraps a single BCL call or a single LFile member.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
@@ -15,53 +13,6 @@ namespace App
   internal static class AppTerminator
   {
     internal static void Invoke () { Application.Exit (); }
-  }
-
-  // Images (LicenseImages)
-
-  internal static class SingletonHolder030
-  {
-    internal static Image Invoke () { return LicenseImages.Active; }
-  }
-
-  internal static class InstanceHolder015
-  {
-    internal static Image Invoke () { return LicenseImages.NearExpiry; }
-  }
-
-  internal static class SingletonHolder050
-  {
-    internal static Image Invoke () { return LicenseImages.Expired; }
-  }
-
-  internal static class InstanceHolder070
-  {
-    internal static Image Invoke () { return LicenseImages.NotActive; }
-  }
-
-  internal static class SingletonHolder102
-  {
-    internal static Image Invoke () { return LicenseImages.LowCredit; }
-  }
-
-  internal static class ImageResourceHolder
-  {
-    internal static Image Invoke () { return LicenseImages.NoCredit; }
-  }
-
-  internal static class SingletonHolder127
-  {
-    internal static Bitmap Invoke () { return LicenseImages.torvomex; }
-  }
-
-  internal static class SingletonHolder084
-  {
-    internal static Bitmap Invoke () { return LicenseImages.LicenseManager.ToBitmap (); }
-  }
-
-  internal static class InstanceHolder126
-  {
-    internal static Color Invoke () { return SystemColors.Window; }
   }
 
   // BCL calls

@@ -447,12 +447,12 @@ namespace App
 				slabPictures[i]=new PictureBox();
 				}
 
-			slabPictures[ConstantTable.GetInt(4640)].Image=SingletonHolder030.Invoke();
-			slabPictures[ConstantTable.GetInt(4644)].Image=InstanceHolder015.Invoke();
-			slabPictures[ConstantTable.GetInt(4648)].Image=SingletonHolder050.Invoke();
-			slabPictures[ConstantTable.GetInt(4652)].Image=InstanceHolder070.Invoke();
-			slabPictures[ConstantTable.GetInt(4656)].Image=SingletonHolder102.Invoke();
-			slabPictures[ConstantTable.GetInt(4660)].Image=ImageResourceHolder.Invoke();
+			slabPictures[ConstantTable.GetInt(4640)].Image=LicenseImages.Active;
+			slabPictures[ConstantTable.GetInt(4644)].Image=LicenseImages.NearExpiry;
+			slabPictures[ConstantTable.GetInt(4648)].Image=LicenseImages.Expired;
+			slabPictures[ConstantTable.GetInt(4652)].Image=LicenseImages.NotActive;
+			slabPictures[ConstantTable.GetInt(4656)].Image=LicenseImages.LowCredit;
+			slabPictures[ConstantTable.GetInt(4660)].Image=LicenseImages.NoCredit;
 
 			Bitmap bm=titlePictureBox.BackgroundImage as Bitmap;			// title bitmap
 			// The pixel at the given coordinates sets the colour made transparent across the whole
@@ -733,7 +733,7 @@ namespace App
 			this.fileGrid.Anchor = (System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(5200);
 			this.fileGrid.AutoSizeColumnsMode = (System.Windows.Forms.DataGridViewAutoSizeColumnsMode)ConstantTable.GetInt(5204);
 			this.fileGrid.AutoSizeRowsMode = (System.Windows.Forms.DataGridViewAutoSizeRowsMode)ConstantTable.GetInt(5208);
-			this.fileGrid.BackgroundColor = InstanceHolder126.Invoke();
+			this.fileGrid.BackgroundColor = System.Drawing.SystemColors.Window;
 			this.fileGrid.CausesValidation = ConstantTable.GetInt(5212) != 0;
 			this.fileGrid.ClipboardCopyMode = (System.Windows.Forms.DataGridViewClipboardCopyMode)ConstantTable.GetInt(5216);
 			this.fileGrid.ColumnHeadersHeightSizeMode = (System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode)ConstantTable.GetInt(5220);
@@ -847,7 +847,7 @@ namespace App
 			// 
 			// imageSlot1
 			// 
-			this.imageSlot1.SlotImage = InstanceHolder070.Invoke();
+			this.imageSlot1.SlotImage = LicenseImages.NotActive;
 			this.imageSlot1.Location = new System.Drawing.Point(ConstantTable.GetInt(5508), ConstantTable.GetInt(5512));
 			this.imageSlot1.Name = StringTable.Get(8836);
 			this.imageSlot1.Size = new System.Drawing.Size(ConstantTable.GetInt(5516), ConstantTable.GetInt(5520));
@@ -856,7 +856,7 @@ namespace App
 			// 
 			// imageSlot2
 			// 
-			this.imageSlot2.SlotImage = InstanceHolder015.Invoke();
+			this.imageSlot2.SlotImage = LicenseImages.NearExpiry;
 			this.imageSlot2.Location = new System.Drawing.Point(ConstantTable.GetInt(5528), ConstantTable.GetInt(5532));
 			this.imageSlot2.Name = StringTable.Get(8892);
 			this.imageSlot2.Size = new System.Drawing.Size(ConstantTable.GetInt(5536), ConstantTable.GetInt(5540));
@@ -865,7 +865,7 @@ namespace App
 			// 
 			// imageSlot3
 			// 
-			this.imageSlot3.SlotImage = SingletonHolder050.Invoke();
+			this.imageSlot3.SlotImage = LicenseImages.Expired;
 			this.imageSlot3.Location = new System.Drawing.Point(ConstantTable.GetInt(5548), ConstantTable.GetInt(5552));
 			this.imageSlot3.Name = StringTable.Get(8946);
 			this.imageSlot3.Size = new System.Drawing.Size(ConstantTable.GetInt(5556), ConstantTable.GetInt(5560));
@@ -874,7 +874,7 @@ namespace App
 			// 
 			// imageSlot4
 			// 
-			this.imageSlot4.SlotImage = SingletonHolder030.Invoke();
+			this.imageSlot4.SlotImage = LicenseImages.Active;
 			this.imageSlot4.Location = new System.Drawing.Point(ConstantTable.GetInt(5568), ConstantTable.GetInt(5572));
 			this.imageSlot4.Name = StringTable.Get(9010);
 			this.imageSlot4.Size = new System.Drawing.Size(ConstantTable.GetInt(5576), ConstantTable.GetInt(5580));
@@ -883,7 +883,7 @@ namespace App
 			// 
 			// imageSlot5
 			// 
-			this.imageSlot5.SlotImage = ImageResourceHolder.Invoke();
+			this.imageSlot5.SlotImage = LicenseImages.NoCredit;
 			this.imageSlot5.Location = new System.Drawing.Point(ConstantTable.GetInt(5588), ConstantTable.GetInt(5592));
 			this.imageSlot5.Name = StringTable.Get(9068);
 			this.imageSlot5.Size = new System.Drawing.Size(ConstantTable.GetInt(5596), ConstantTable.GetInt(5600));
@@ -892,7 +892,7 @@ namespace App
 			// 
 			// imageSlot6
 			// 
-			this.imageSlot6.SlotImage = SingletonHolder102.Invoke();
+			this.imageSlot6.SlotImage = LicenseImages.LowCredit;
 			this.imageSlot6.Location = new System.Drawing.Point(ConstantTable.GetInt(5608), ConstantTable.GetInt(5612));
 			this.imageSlot6.Name = StringTable.Get(9150);
 			this.imageSlot6.Size = new System.Drawing.Size(ConstantTable.GetInt(5616), ConstantTable.GetInt(5620));
@@ -994,7 +994,7 @@ namespace App
 			// 
 			// titlePictureBox
 			// 
-			this.titlePictureBox.BackgroundImage = SingletonHolder127.Invoke();
+			this.titlePictureBox.BackgroundImage = LicenseImages.torvomex;
 			this.titlePictureBox.BackgroundImageLayout = (System.Windows.Forms.ImageLayout)ConstantTable.GetInt(5960);
 			this.titlePictureBox.Location = new System.Drawing.Point(ConstantTable.GetInt(5964), ConstantTable.GetInt(5968));
 			this.titlePictureBox.Margin = new System.Windows.Forms.Padding(ConstantTable.GetInt(5972));
@@ -1007,7 +1007,7 @@ namespace App
 			// logoPictureBox
 			// 
 			this.logoPictureBox.Anchor = (System.Windows.Forms.AnchorStyles)ConstantTable.GetInt(5992);
-			this.logoPictureBox.Image = SingletonHolder084.Invoke();
+			this.logoPictureBox.Image = LicenseImages.LicenseManager.ToBitmap();
 			this.logoPictureBox.Location = new System.Drawing.Point(ConstantTable.GetInt(5996), ConstantTable.GetInt(6000));
 			this.logoPictureBox.Name = StringTable.Get(9538);
 			this.logoPictureBox.Size = new System.Drawing.Size(ConstantTable.GetInt(6004), ConstantTable.GetInt(6008));
