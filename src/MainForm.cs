@@ -96,7 +96,7 @@ namespace App
 			// This must run before any tab is filled. PopulateFileList passes isPal and
 			// rasterLines into every ProtectedFile, so a later detection would leave earlier files
 			// built with the defaults.
-			bool st=DetectVideoStandard();
+			DetectVideoStandard();
 
 			if (LoadProgramList() == true)
 				{
@@ -123,7 +123,7 @@ namespace App
 
 		private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4128), string.Concat(StringTable.Get(6536),(object)e.CloseReason));
+			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4128), string.Concat(StringTable.Get(6536),e.CloseReason));
 			Finish();
 		}
 
@@ -148,7 +148,7 @@ namespace App
 		{
 			// The dialog is disposed right after it closes, and its result is not used.
 			ProfileSelectionForm s=new ProfileSelectionForm();
-			DialogResult d=s.ShowDialog();
+			s.ShowDialog();
 			s.Dispose();
 		}
 
@@ -191,21 +191,20 @@ namespace App
 
 						dir.SourcePath=parent;
 						dir.BackupPath=MessageText.DataPath;
-						DialogResult result=dir.ShowDialog();
+						dir.ShowDialog();
 						dir.Dispose();
 						}
 					catch (LoaderException ex)
 						{
 						AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4360), string.Concat(StringTable.Get(6777),ex.Category,StringTable.Get(6597),ex.Description,StringTable.Get(6602)));
 
-						string message;
-						message=string.Concat(MessageText.Translate(ex.Category),StringTable.Get(1157),ex.Description);
-						DialogResult result=MessageBox.Show(message,MessageText.Translate(StringTable.Get(1160)),(MessageBoxButtons)ConstantTable.GetInt(4388),(MessageBoxIcon)ConstantTable.GetInt(4392));
+						string message=string.Concat(MessageText.Translate(ex.Category),StringTable.Get(1157),ex.Description);
+						MessageBox.Show(message,MessageText.Translate(StringTable.Get(1160)),(MessageBoxButtons)ConstantTable.GetInt(4388),(MessageBoxIcon)ConstantTable.GetInt(4392));
 						}
 					catch(Exception ex)
 						{
 						AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4396), string.Concat(StringTable.Get(6792),ex.Message));
-						DialogResult result=MessageBox.Show(ex.Message,MessageText.Translate(StringTable.Get(1160)),(MessageBoxButtons)ConstantTable.GetInt(4400),(MessageBoxIcon)ConstantTable.GetInt(4404));
+						MessageBox.Show(ex.Message,MessageText.Translate(StringTable.Get(1160)),(MessageBoxButtons)ConstantTable.GetInt(4400),(MessageBoxIcon)ConstantTable.GetInt(4404));
 						}
 					}
 				}
@@ -223,7 +222,7 @@ namespace App
 
 				if (importSucceeded == false)
 					{
-					DialogResult result = MessageBox.Show(StringTable.Get(6815),StringTable.Get(6892),(MessageBoxButtons)ConstantTable.GetInt(4416),(MessageBoxIcon)ConstantTable.GetInt(4420));
+					MessageBox.Show(StringTable.Get(6815),StringTable.Get(6892),(MessageBoxButtons)ConstantTable.GetInt(4416),(MessageBoxIcon)ConstantTable.GetInt(4420));
 					}
 				}
 		}
@@ -243,7 +242,7 @@ namespace App
 
 			// The application exits right after the message is dismissed, whatever button is
 			// pressed.
-			DialogResult result=MessageBox.Show(MessageText.Translate(StringTable.Get(6948)),MessageText.Translate(StringTable.Get(6979)),(MessageBoxButtons)ConstantTable.GetInt(4436),(MessageBoxIcon)ConstantTable.GetInt(4440));
+			MessageBox.Show(MessageText.Translate(StringTable.Get(6948)),MessageText.Translate(StringTable.Get(6979)),(MessageBoxButtons)ConstantTable.GetInt(4436),(MessageBoxIcon)ConstantTable.GetInt(4440));
 			Application.Exit();
 		}
 
@@ -252,7 +251,7 @@ namespace App
 			string message=string.Concat(StringTable.Get(7010), programList.GetKeyName(activeTab), StringTable.Get(7013), code.ToString(), StringTable.Get(2427), text);
 			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4472), message);
 
-			DialogResult result=MessageBox.Show(string.Concat(StringTable.Get(6714),code.ToString(),StringTable.Get(1157),text),MessageText.Translate(StringTable.Get(7032)),(MessageBoxButtons)ConstantTable.GetInt(4476),(MessageBoxIcon)ConstantTable.GetInt(4480));
+			MessageBox.Show(string.Concat(StringTable.Get(6714),code.ToString(),StringTable.Get(1157),text),MessageText.Translate(StringTable.Get(7032)),(MessageBoxButtons)ConstantTable.GetInt(4476),(MessageBoxIcon)ConstantTable.GetInt(4480));
 		}
 
 		public void Finish()
@@ -274,20 +273,19 @@ namespace App
 			catch(ApplicationException ex)
 				{
 				string message=string.Concat(ex.Message, StringTable.Get(7059));
-				DialogResult result=MessageBox.Show(message,StringTable.Get(7122),(MessageBoxButtons)ConstantTable.GetInt(4492),(MessageBoxIcon)ConstantTable.GetInt(4496));
+				MessageBox.Show(message,StringTable.Get(7122),(MessageBoxButtons)ConstantTable.GetInt(4492),(MessageBoxIcon)ConstantTable.GetInt(4496));
 				}
 			catch(Exception ex)
 				{
 				string message=string.Concat(ex.Message, StringTable.Get(7165));
-				DialogResult result=MessageBox.Show(message,StringTable.Get(7224),(MessageBoxButtons)ConstantTable.GetInt(4500),(MessageBoxIcon)ConstantTable.GetInt(4504));
+				MessageBox.Show(message,StringTable.Get(7224),(MessageBoxButtons)ConstantTable.GetInt(4500),(MessageBoxIcon)ConstantTable.GetInt(4504));
 				}
 		}
 
 		private void ApplyGridFonts()
 		{
 			DisplaySettings s=new DisplaySettings();
-			bool u=s.UseLargeLayout;
-			if (u == true)
+			if (s.UseLargeLayout)
 				{
 				Font taskfont=fileGrid.Font;
 				// The new fonts are scaled from the grid's current font size, not from a fixed
@@ -441,8 +439,7 @@ namespace App
 		private void CreateSlabPictures()
 		{
 			slabPictures=new PictureBox[ConstantTable.GetInt(4624)];
-			int i;
-			for (i=ConstantTable.GetInt(4628);i < ConstantTable.GetInt(4636);i+=ConstantTable.GetInt(4632))
+			for (int i=ConstantTable.GetInt(4628);i < ConstantTable.GetInt(4636);i+=ConstantTable.GetInt(4632))
 				{
 				slabPictures[i]=new PictureBox();
 				}
@@ -533,16 +530,14 @@ namespace App
 
 		private void titlePictureBox_Click(object sender, System.EventArgs e)
 		{
-			Process x;
 			// The label text set in CreateSlabPictures is handed to Process.Start, so clicking the
 			// picture and clicking the label do the same thing.
-			x=Process.Start(titleLabel.Text);
+			Process.Start(titleLabel.Text);
 		}
 
 		private void titleLabel_Click(object sender, System.EventArgs e)
 		{
-			Process x;
-			x = Process.Start(titleLabel.Text);
+			Process.Start(titleLabel.Text);
 		}
 
 		private void ExportReport(string folder)
@@ -590,12 +585,12 @@ namespace App
 						sw.Write("");
 						}
 					sw.Close();
-					DialogResult result = MessageBox.Show(string.Concat(MessageText.Translate(StringTable.Get(7916)), StringTable.Get(1157), message), MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5068), (MessageBoxIcon)ConstantTable.GetInt(5072));
+					MessageBox.Show(string.Concat(MessageText.Translate(StringTable.Get(7916)), StringTable.Get(1157), message), MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5068), (MessageBoxIcon)ConstantTable.GetInt(5072));
 					}
 				catch (Exception ex)
 					{
 					string errmsg = string.Concat(MessageText.Translate(StringTable.Get(7986)), StringTable.Get(1157), ex.Message);
-					DialogResult result = MessageBox.Show(errmsg, MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5076), (MessageBoxIcon)ConstantTable.GetInt(5080));
+					MessageBox.Show(errmsg, MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5076), (MessageBoxIcon)ConstantTable.GetInt(5080));
 					}
 				}
 			finally
@@ -617,13 +612,10 @@ namespace App
 
 			try
 				{
-				ManagementObjectSearcher searcher;
-
-				searcher = new ManagementObjectSearcher(StringTable.Get(8087));
 				// Every reported device overwrites desc and exepath, so with several devices the
 				// last one decides. isPal and rasterLines change only when a description matches.
 				// The searcher and its results are disposed when the search ends or fails.
-				using (searcher)
+				using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(StringTable.Get(8087)))
 				using (ManagementObjectCollection devices = searcher.Get())
 				foreach (ManagementObject videoDevice in devices)
 					{
