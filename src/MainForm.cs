@@ -90,8 +90,8 @@ namespace App
 			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4112), string.Concat(StringTable.Get(6491),version));
 			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(4116), string.Concat(StringTable.Get(6510),MessageText.ProductVersion,StringTable.Get(6531),MessageText.BuildDate));
 
-			DisplaySettings s=new DisplaySettings();
-			if (s.UseLargeLayout) this.WindowState=(FormWindowState)ConstantTable.GetInt(4120);
+			DisplaySettings settings=new DisplaySettings();
+			if (settings.UseLargeLayout) this.WindowState=(FormWindowState)ConstantTable.GetInt(4120);
 
 			// This must run before any tab is filled. PopulateFileList passes isPal and
 			// rasterLines into every ProtectedFile, so a later detection would leave earlier files
@@ -147,9 +147,9 @@ namespace App
 		private void profileButton_Click(object sender, System.EventArgs e)
 		{
 			// The dialog is disposed right after it closes, and its result is not used.
-			ProfileSelectionForm s=new ProfileSelectionForm();
-			s.ShowDialog();
-			s.Dispose();
+			ProfileSelectionForm profileForm=new ProfileSelectionForm();
+			profileForm.ShowDialog();
+			profileForm.Dispose();
 		}
 
 		private void OnTabChanged(object sender, System.EventArgs e)
@@ -187,12 +187,12 @@ namespace App
 					{
 					try
 						{
-						PlayerForm dir=new PlayerForm();
+						PlayerForm player=new PlayerForm();
 
-						dir.SourcePath=parent;
-						dir.BackupPath=MessageText.DataPath;
-						dir.ShowDialog();
-						dir.Dispose();
+						player.SourcePath=parent;
+						player.BackupPath=MessageText.DataPath;
+						player.ShowDialog();
+						player.Dispose();
 						}
 					catch (LoaderException ex)
 						{
@@ -216,8 +216,8 @@ namespace App
 			// lower-bound check is the only guard before files is dereferenced.
 			if(selectedIndex >= ConstantTable.GetInt(4408))
 				{
-				ShortcutWriter sv=new ShortcutWriter();
-				importSucceeded=sv.ImportShortcut(files[selectedIndex].FolderPath);
+				ShortcutWriter shortcutWriter=new ShortcutWriter();
+				importSucceeded=shortcutWriter.ImportShortcut(files[selectedIndex].FolderPath);
 				importButton.Visible=(importSucceeded ? 1 : 0) == ConstantTable.GetInt(4412);
 
 				if (importSucceeded == false)
@@ -284,14 +284,14 @@ namespace App
 
 		private void ApplyGridFonts()
 		{
-			DisplaySettings s=new DisplaySettings();
-			if (s.UseLargeLayout)
+			DisplaySettings settings=new DisplaySettings();
+			if (settings.UseLargeLayout)
 				{
-				Font taskfont=fileGrid.Font;
+				Font gridFont=fileGrid.Font;
 				// The new fonts are scaled from the grid's current font size, not from a fixed
 				// size. For example, a 10-point grid font with a scale of 1.5 gives 15 points.
-				Font headerfont=new Font(taskfont.FontFamily,taskfont.Size*headerFontScale);
-				Font columnfont=new Font(taskfont.FontFamily,taskfont.Size*columnFontScale);
+				Font headerfont=new Font(gridFont.FontFamily,gridFont.Size*headerFontScale);
+				Font columnfont=new Font(gridFont.FontFamily,gridFont.Size*columnFontScale);
 				fileGrid.Columns[ConstantTable.GetInt(4508)].DefaultCellStyle.Font=headerfont;
 				fileGrid.Columns[ConstantTable.GetInt(4512)].DefaultCellStyle.Font=columnfont;
 				fileGrid.Columns[ConstantTable.GetInt(4516)].DefaultCellStyle.Font=columnfont;
@@ -323,10 +323,10 @@ namespace App
 		private void PopulateFileList()
 		{
 			string parent=programList.GetKeyName(activeTab);
-			string filter=programList.GetDisplayName(activeTab);
-			string ext=programList.GetExecutablePath(activeTab);
+			string displayName=programList.GetDisplayName(activeTab);
+			string installFolder=programList.GetExecutablePath(activeTab);
 
-			DirectoryInfo dirinfo=new DirectoryInfo(ext);
+			DirectoryInfo dirinfo=new DirectoryInfo(installFolder);
 
 			// The counters and indexes are reset before the directory check, so a missing folder
 			// leaves fileCount at its reset value and the tab shows no files.
@@ -358,9 +358,9 @@ namespace App
 						fileStates[i] = ConstantTable.GetInt(4580) != 0;
 						fileNames[i] = fileinfo[i].Name;
 
-						files[i]=new ProtectedFile(ext,fileNames[i],this,isPal,rasterLines);
+						files[i]=new ProtectedFile(installFolder,fileNames[i],this,isPal,rasterLines);
 						files[i].FolderPath=parent;
-						files[i].DisplayName=filter;
+						files[i].DisplayName=displayName;
 
 						if (files[i].HasLabel())
 							{
@@ -398,12 +398,12 @@ namespace App
 					// previous tab's one was disposed with the counters above.
 					if (oldestIndex < ConstantTable.GetInt(4600))
 						{
-						string boundarydtm=programList.GetUninstallString(activeTab);
-						if (boundarydtm.Length > ConstantTable.GetInt(4604))
+						string uninstallString=programList.GetUninstallString(activeTab);
+						if (uninstallString.Length > ConstantTable.GetInt(4604))
 							{
-							string dtm=Path.GetDirectoryName(boundarydtm);
-							string title=Path.GetFileName(boundarydtm);
-							boundaryFile=new ProtectedFile(dtm,title,this,isPal,rasterLines);
+							string boundaryFolder=Path.GetDirectoryName(uninstallString);
+							string boundaryName=Path.GetFileName(uninstallString);
+							boundaryFile=new ProtectedFile(boundaryFolder,boundaryName,this,isPal,rasterLines);
 							}
 						}
 					}
@@ -508,17 +508,17 @@ namespace App
 		/// </summary>
 		private string GetSeconds(string value)
 		{
-			string b=value;
+			string seconds=value;
 			if (string.IsNullOrEmpty(value) == false)
 				{
-				int c=value.Length;
-				int d=value.LastIndexOf((char)ConstantTable.GetInt(4960));
-				if (d > ConstantTable.GetInt(4964) && c > d+ConstantTable.GetInt(4968))
+				int length=value.Length;
+				int separatorIndex=value.LastIndexOf((char)ConstantTable.GetInt(4960));
+				if (separatorIndex > ConstantTable.GetInt(4964) && length > separatorIndex+ConstantTable.GetInt(4968))
 					{
-					b=value.Substring(d+ConstantTable.GetInt(4972),value.Length-(d+ConstantTable.GetInt(4976)));			// assume hours and minutes, point to seconds
+					seconds=value.Substring(separatorIndex+ConstantTable.GetInt(4972),value.Length-(separatorIndex+ConstantTable.GetInt(4976)));			// assume hours and minutes, point to seconds
 					}
 				}
-			return b;
+			return seconds;
 		}
 #endregion
 
@@ -542,8 +542,8 @@ namespace App
 
 		private void ExportReport(string folder)
 		{
-			string message = string.Concat(folder, StringTable.Get(1196), programList.GetDisplayName(activeTab), StringTable.Get(7709), DateTime.Now.ToString(StringTable.Get(7736)), StringTable.Get(7765));
-			string logText = string.Concat(programList.GetDisplayName(activeTab), StringTable.Get(2957), message);
+			string reportPath = string.Concat(folder, StringTable.Get(1196), programList.GetDisplayName(activeTab), StringTable.Get(7709), DateTime.Now.ToString(StringTable.Get(7736)), StringTable.Get(7765));
+			string logText = string.Concat(programList.GetDisplayName(activeTab), StringTable.Get(2957), reportPath);
 			AppSettings.ValidateLicense((ActivationMessage)ConstantTable.GetInt(5008), logText);
 
 			ReportWriter sw = new ReportWriter();
@@ -553,39 +553,37 @@ namespace App
 					{
 					// Close also runs in the finally block, so the writer is released even when
 					// Open or a Write throws.
-					sw.Open(message);
+					sw.Open(reportPath);
 					sw.Write(string.Concat(MessageText.Translate(StringTable.Get(7774)), StringTable.Get(1111), programList.GetDisplayName(activeTab), StringTable.Get(2427), programList.GetKeyName(activeTab), StringTable.Get(7399), programList.GetVersion(activeTab)));
-
-					FileReport pinfo;
 
 					// Each file gets a banner with its start time, then its header lines and
 					// detail lines, each block separated by blank lines.
 					for (int i = ConstantTable.GetInt(5044); i < fileCount; i += ConstantTable.GetInt(5064)) // each slab
 						{
-						pinfo = new FileReport(files[i]);
+						FileReport report = new FileReport(files[i]);
 						sw.Write("");
 						sw.Write(StringTable.Get(7809));
 						sw.Write(string.Concat(MessageText.Translate(StringTable.Get(1086)), StringTable.Get(1111), files[i].StartTime));
 						sw.Write(StringTable.Get(7809));
 						sw.Write("");
 
-						string[] sa = pinfo.HeaderLines;
-						for (int j = ConstantTable.GetInt(5048); j < sa.Length; j += ConstantTable.GetInt(5052))
+						string[] headerLines = report.HeaderLines;
+						for (int j = ConstantTable.GetInt(5048); j < headerLines.Length; j += ConstantTable.GetInt(5052))
 							{
-							sw.Write(sa[j]);
+							sw.Write(headerLines[j]);
 							}
 
 						sw.Write("");
 
-						string[] sa1 = pinfo.DetailLines;
-						for (int k = ConstantTable.GetInt(5056); k < sa1.Length; k += ConstantTable.GetInt(5060))
+						string[] detailLines = report.DetailLines;
+						for (int k = ConstantTable.GetInt(5056); k < detailLines.Length; k += ConstantTable.GetInt(5060))
 							{
-							sw.Write(sa1[k]);
+							sw.Write(detailLines[k]);
 							}
 						sw.Write("");
 						}
 					sw.Close();
-					MessageBox.Show(string.Concat(MessageText.Translate(StringTable.Get(7916)), StringTable.Get(1157), message), MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5068), (MessageBoxIcon)ConstantTable.GetInt(5072));
+					MessageBox.Show(string.Concat(MessageText.Translate(StringTable.Get(7916)), StringTable.Get(1157), reportPath), MessageText.Translate(StringTable.Get(7955)), (MessageBoxButtons)ConstantTable.GetInt(5068), (MessageBoxIcon)ConstantTable.GetInt(5072));
 					}
 				catch (Exception ex)
 					{
